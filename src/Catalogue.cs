@@ -1705,7 +1705,9 @@ namespace VelvaVik
 				CopyRight Cright = new CopyRight();
 				if (Cright.ShowDialog() != DialogResult.OK)
 				{
+					Menu = null;	// Mono would build the menu after Load on a form that is closing
 					Application.Exit();
+					return;
 				}
 				customerAndOrders1.Tables[0].Rows[0]["TermsAccepted"] = true;
 				// Update the access permissions
@@ -1736,7 +1738,10 @@ namespace VelvaVik
 				PopulateTree(sender,e);
 			}
 			else
+			{
+				Menu = null;
 				Application.Exit();
+			}
 		}
 
 		/// <summary>

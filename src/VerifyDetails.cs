@@ -6,7 +6,7 @@ namespace VelvaVik {
     using System.Web.Services;
     using System.Web.Services.Protocols;
     using System;
-    using System.Web.Services.Descriptions;
+    using System.Web.Services.Description;
     using System.Xml.Serialization;
     using System.Windows.Forms;
 
