@@ -1839,7 +1839,7 @@ namespace VelvaVik
 					status.Status = "Connecting.....Please wait";
 					status.Refresh();
 					Application.DoEvents();
-					FTP ftp = new FTP("203.0.113.10", "catalogue", "<ftp-password>");
+					FTP ftp = new FTP(System.Configuration.ConfigurationManager.AppSettings["OrderFtpHost"], "catalogue", "<ftp-password>");
 					ftp.Connect();
 
 					status.Status = "Opening Connection.....";

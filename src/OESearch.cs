@@ -290,8 +290,8 @@ namespace VelvaVik
 
 		private void ClearList_Click(object sender, System.EventArgs e)
 		{
-			// Removes unchecked rows while enumerating the same collection.
-			foreach(ListViewItem LW in SearchResult.Items)
+			// Enumerates a copy, so removing a row skips none of the others.
+			foreach(ListViewItem LW in new System.Collections.ArrayList(SearchResult.Items))
 			{
 				if(!LW.Checked)
 				{
@@ -376,9 +376,7 @@ namespace VelvaVik
 					Order["PartNumber"]=LV.SubItems[1].Text;
 					Order["Description"]=LV.SubItems[4].Text+" : "+LV.SubItems[3].Text;
 					Order["Quantity"]=QA.QtyOrdered;
-					// Price is always zero here, so Total is always zero whatever quantity was
-					// chosen.
-					Order["Price"]=Convert.ToDecimal("0.0");
+					Order["Price"]=Convert.ToDecimal(QA.PriceFound1);
 					// Convert.ToInt16 throws OverflowException for a quantity above 32767.
 					int Quantity= Convert.ToInt16(Order["Quantity"]);
 					decimal Price = Convert.ToDecimal(Order["Price"]);

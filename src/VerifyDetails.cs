@@ -597,7 +597,7 @@ namespace VelvaVik {
             TxtCustomerCode_Validating(this, new CancelEventArgs());
             txtAddress1_Validating(this, new CancelEventArgs());
             txtCity_Validating(this, new CancelEventArgs());
-            TxtCustomerCode_Validating(this, new CancelEventArgs());
+            txtCustomerName_Validating(this, new CancelEventArgs());
             txtCustPhone_Validating(this, new CancelEventArgs());
             txtPostCode_Validating(this, new CancelEventArgs());
             txtShipToAdd1_Validating(this, new CancelEventArgs());
