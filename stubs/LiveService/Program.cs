@@ -30,6 +30,8 @@ class LiveService
 				DataTable answer = stock.Tables[0].Clone();
 				foreach (DataRow row in stock.Tables[0].Select("ItemNo = '" + partNo.Replace("'", "''") + "'"))
 					answer.ImportRow(row);
+				// The rows' root is put outside the response's namespace, as the schema says.
+				new DataSet("NewDataSet").Tables.Add(answer);
 				XmlWriterSettings noDeclaration = new XmlWriterSettings();
 				noDeclaration.OmitXmlDeclaration = true;
 				StringWriter schema = new StringWriter(), data = new StringWriter();
@@ -38,7 +40,8 @@ class LiveService
 				using (XmlWriter xw = XmlWriter.Create(data, noDeclaration))
 					answer.WriteXml(xw, XmlWriteMode.DiffGram);
 				string envelope = "<?xml version=\"1.0\" encoding=\"utf-8\"?><soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\">" +
-					"<soap:Body><GetTheDataResponse xmlns=\"http://tempuri.org/\"><GetTheDataResult>" + schema + data +
+					"<soap:Body><GetTheDataResponse xmlns=\"http://tempuri.org/\"><GetTheDataResult>" + schema +
+					data.ToString().Replace("<NewDataSet>", "<NewDataSet xmlns=\"\">") +
 					"</GetTheDataResult></GetTheDataResponse></soap:Body></soap:Envelope>";
 				byte[] body = Encoding.UTF8.GetBytes(envelope);
 				context.Response.ContentType = "text/xml; charset=utf-8";

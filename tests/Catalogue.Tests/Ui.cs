@@ -139,7 +139,7 @@ namespace VelvaVik.Tests
 
 		public static object Call(object o, string name, params object[] args)
 		{
-			return o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, args);
+			return o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic, null, args.Select(a => a.GetType()).ToArray(), null).Invoke(o, args);
 		}
 
 		public static void Click(object o, string menuOrButton)
