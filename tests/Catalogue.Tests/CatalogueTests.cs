@@ -11,7 +11,7 @@ namespace VelvaVik.Tests
 	/// the customer's details.
 	/// </summary>
 	[Collection("Catalogue")]
-	public class CatalogueTests : IDisposable
+	public partial class CatalogueTests : IDisposable
 	{
 		public const string Model3dr = "Alder 200 (01/00-12/03) 3dr";
 		Catalogue form = Ui.OpenCatalogue();

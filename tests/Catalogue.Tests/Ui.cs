@@ -48,7 +48,7 @@ namespace VelvaVik.Tests
 			ManualResetEvent done = new ManualResetEvent(false);
 			work.Add(() =>
 			{
-				int next = 0;
+				int next = 0, answered = 0, answers = steps.Count(n => !n.Never);
 				System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
 				timer.Interval = 150;
 				timer.Tick += (s, e) =>
@@ -73,6 +73,7 @@ namespace VelvaVik.Tests
 					{
 						try { step.Answer(form); }
 						catch (Exception ex) { if (failure == null) failure = ex; form.DialogResult = DialogResult.Cancel; }
+						answered++;
 					}));
 				};
 				timer.Start();
@@ -80,7 +81,7 @@ namespace VelvaVik.Tests
 				{
 					action();
 					DateTime until = DateTime.Now.AddSeconds(20);
-					while (steps.Skip(next).Any(n => !n.Never) && DateTime.Now < until)
+					while (answered < answers && DateTime.Now < until)
 					{
 						Application.DoEvents();
 						Thread.Sleep(20);
@@ -88,8 +89,8 @@ namespace VelvaVik.Tests
 				}
 				catch (Exception ex) { if (failure == null) failure = ex; }
 				timer.Dispose();
-				if (failure == null && steps.Skip(next).Any(n => !n.Never))
-					failure = new Exception("No form came for step " + next + ": " + steps[next].Name);
+				if (failure == null && answered < answers)
+					failure = new Exception("Not all forms came and were answered: " + string.Join(", ", steps.Where(n => !n.Never).Select(n => n.Name)));
 				done.Set();
 			});
 			done.WaitOne();
