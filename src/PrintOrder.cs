@@ -32,9 +32,10 @@ namespace VelvaVik
 		private System.Data.DataTable orderLines;
 
 		/// <summary>
-		/// Column positions of the order lines, in inches.
+		/// Column positions of the order lines, in hundredths of an inch, the printer's own unit
+		/// (Mono's preview places text drawn in inches at the page's corner).
 		/// </summary>
-		private float[] columnX = {0.75F, 1.85F, 2.35F, 5.6F, 6.2F, 7.1F};
+		private float[] columnX = {75, 185, 235, 560, 620, 710};
 		private string[] columnNames = {"Part No", "Side", "Description", "Qty", "Unit Price", "Total"};
 
 		public PrintOrder(System.Data.DataSet OrderDatasetIn)
@@ -136,23 +137,22 @@ namespace VelvaVik
 		private void printOrderDocument_PrintPage(object sender, System.Drawing.Printing.PrintPageEventArgs e)
 		{
 			pageCount++;
-			e.Graphics.PageUnit = GraphicsUnit.Inch;
 			DataRow cust = customer.Rows[0];
 			StringFormat sf = new StringFormat(StringFormatFlags.NoWrap);
 			sf.Alignment = StringAlignment.Center;
-			e.Graphics.DrawString("Order", TitleFont, Brushes.Black, new RectangleF(0, 0.5F, 8.2F, 0.5F), sf);
-			e.Graphics.DrawString("Page " + pageCount, CaptionFont, Brushes.Black, 7.0F, 0.5F);
-			yPos = 1.25F;
+			e.Graphics.DrawString("Order", TitleFont, Brushes.Black, new RectangleF(0, 50, 820, 50), sf);
+			e.Graphics.DrawString("Page " + pageCount, CaptionFont, Brushes.Black, 700, 50);
+			yPos = 125;
 			if (pageCount == 1)
 			{
-				DrawBlock(e.Graphics, 0.75F, yPos, "Example Supplies Limited", "Unit 1", "Sample Road", "Westfield",
+				DrawBlock(e.Graphics, 75, yPos, "Example Supplies Limited", "Unit 1", "Sample Road", "Westfield",
 					"Exampletown", "EX1 2AB", "Fax: 01632 960001");
-				DrawBlock(e.Graphics, 4.5F, yPos, cust["Name"].ToString(), cust["Address1"].ToString(), cust["Address2"].ToString(),
+				DrawBlock(e.Graphics, 450, yPos, cust["Name"].ToString(), cust["Address1"].ToString(), cust["Address2"].ToString(),
 					cust["Town"].ToString(), cust["PostCode"].ToString(), "Telephone: " + cust["CustPhone"].ToString());
 				yPos += HeaderFont.GetHeight(e.Graphics) * 8;
-				DrawBlock(e.Graphics, 0.75F, yPos, "Customer Code: " + cust["CustCode"].ToString(),
+				DrawBlock(e.Graphics, 75, yPos, "Customer Code: " + cust["CustCode"].ToString(),
 					"Order No.: " + cust["CustOrderNo"].ToString(), "Required By: " + cust["ExpectedDate"].ToString());
-				DrawBlock(e.Graphics, 4.5F, yPos, "Deliver To:", cust["ShipToName"].ToString(), cust["ShipToAddress1"].ToString(),
+				DrawBlock(e.Graphics, 450, yPos, "Deliver To:", cust["ShipToName"].ToString(), cust["ShipToAddress1"].ToString(),
 					cust["ShipToAddress2"].ToString(), cust["ShipToTown"].ToString(), cust["ShipToPostCode"].ToString(),
 					"Telephone: " + cust["ShipToPhone"].ToString());
 				yPos += HeaderFont.GetHeight(e.Graphics) * 8;
@@ -161,7 +161,7 @@ namespace VelvaVik
 				e.Graphics.DrawString(columnNames[i], CaptionFont, Brushes.Black, columnX[i], yPos);
 			yPos += CaptionFont.GetHeight(e.Graphics) * 1.5F;
 			float lineHeight = ColumnFont.GetHeight(e.Graphics) * 1.5F;
-			float pageBottom = e.MarginBounds.Bottom / 100F;
+			float pageBottom = e.MarginBounds.Bottom;
 			StringFormat cellFormat = new StringFormat(StringFormatFlags.NoWrap);
 			// A line's room is kept below the last line, for the order total.
 			while (lineCount < orderLines.Rows.Count && yPos + lineHeight * 2 <= pageBottom)
@@ -171,14 +171,14 @@ namespace VelvaVik
 					line["Quantity"].ToString(), line["Price"].ToString(), line["Total"].ToString()};
 				for (int i = 0; i < values.Length; i++)
 					e.Graphics.DrawString(values[i], ColumnFont, Brushes.Black,
-						new RectangleF(columnX[i], yPos, (i + 1 < columnX.Length ? columnX[i + 1] : 8.0F) - columnX[i], lineHeight), cellFormat);
+						new RectangleF(columnX[i], yPos, (i + 1 < columnX.Length ? columnX[i + 1] : 800) - columnX[i], lineHeight), cellFormat);
 				orderTotal += System.Convert.ToDecimal(line["Total"]);
 				yPos += lineHeight;
 				lineCount++;
 			}
 			e.HasMorePages = lineCount < orderLines.Rows.Count;
 			if (!e.HasMorePages)
-				e.Graphics.DrawString("Order Total: " + orderTotal.ToString(), HeaderFont, Brushes.Black, 5.6F, yPos + lineHeight);
+				e.Graphics.DrawString("Order Total: " + orderTotal.ToString(), HeaderFont, Brushes.Black, 560, yPos + lineHeight);
 		}
 
 		private void cmdPrintPreview_Click(object sender, System.EventArgs e)

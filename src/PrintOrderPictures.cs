@@ -113,26 +113,26 @@ namespace VelvaVik
 		}
 
 		/// <summary>
-		/// Two pictures across and three down; each fits a 3in by 2.25in box.
+		/// Two pictures across and three down; each fits a 3in by 2.25in box. Positions are in
+		/// hundredths of an inch, the printer's own unit.
 		/// </summary>
 		private void printDocument1_PrintPage(object sender, System.Drawing.Printing.PrintPageEventArgs e)
 		{
 			pageCount++;
-			e.Graphics.PageUnit = GraphicsUnit.Inch;
 			e.Graphics.DrawString(customer.Rows[0]["Name"].ToString() + "   Order No. " + customer.Rows[0]["CustOrderNo"].ToString(),
-				TitleFont, Brushes.Black, 0.75F, 0.5F);
-			e.Graphics.DrawString("Page " + pageCount, CaptionFont, Brushes.Black, 7.0F, 0.5F);
+				TitleFont, Brushes.Black, 75, 50);
+			e.Graphics.DrawString("Page " + pageCount, CaptionFont, Brushes.Black, 700, 50);
 			for (int slot = 0; slot < 6 && lineCount < orderLines.Rows.Count; slot++, lineCount++)
 			{
 				DataRow line = orderLines.Rows[lineCount];
-				float x = 0.75F + (slot % 2) * 3.5F;
-				float y = 1.25F + (slot / 2) * 3.1F;
+				float x = 75 + (slot % 2) * 350;
+				float y = 125 + (slot / 2) * 310;
 				Image pic = LoadPicture(line["Picture"].ToString());
-				float scale = Math.Min(3F / pic.Width, 2.25F / pic.Height);
+				float scale = Math.Min(300F / pic.Width, 225F / pic.Height);
 				e.Graphics.DrawImage(pic, x, y, pic.Width * scale, pic.Height * scale);
-				e.Graphics.DrawString(line["PartNumber"].ToString(), CaptionFont, Brushes.Black, x, y + 2.3F);
+				e.Graphics.DrawString(line["PartNumber"].ToString(), CaptionFont, Brushes.Black, x, y + 230);
 				e.Graphics.DrawString(line["Description"].ToString(), CaptionFont, Brushes.Black,
-					new RectangleF(x, y + 2.5F, 3.25F, 0.5F));
+					new RectangleF(x, y + 250, 325, 50));
 			}
 			e.HasMorePages = lineCount < orderLines.Rows.Count;
 		}
