@@ -22,6 +22,7 @@ if ! listening 8085; then
 fi
 
 pgrep -x cupsd >/dev/null || cupsd
+for i in $(seq 50); do lpstat -r >/dev/null 2>&1 && break; sleep 0.2; done
 lpstat -p PDF >/dev/null 2>&1 || lpadmin -p PDF -E -v cups-pdf:/ -P /usr/share/ppd/cups-pdf/CUPS-PDF_opt.ppd 2>/dev/null
 lpadmin -d PDF
 
