@@ -118,7 +118,6 @@ namespace VelvaVik
 			this.Text = "Quantity To Order " + ItemToFind1;
 			if (!CheckPrice1)
 				return;
-			PriceFound1 = "0.0";
 			try
 			{
 				VelvaVik.DirectLiveWeb.DirectService DSer = new VelvaVik.DirectLiveWeb.DirectService();
