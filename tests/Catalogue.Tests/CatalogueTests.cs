@@ -116,7 +116,6 @@ namespace VelvaVik.Tests
 		{
 			string[] labels = new string[3];
 			string[] locations = new string[3];
-			Action<int> record = i => { };
 			Ui.Run(() =>
 			{
 				Select("Alder Motors", "Alder 200", Model3dr);

@@ -43,7 +43,7 @@ namespace VelvaVik.Tests
 					ReOrderPages = Ui.Pages(((PrintPreviewDialog)f).Document);
 					f.Close();
 				}));
-			TermsSaved = (bool)StartTests.SavedCustomer()["TermsAccepted"];
+			TermsSaved = (bool)StartTests.Saved().Tables[0].Rows[0]["TermsAccepted"];
 		}
 	}
 
@@ -67,11 +67,14 @@ namespace VelvaVik.Tests
 			Ui.CloseAll();
 		}
 
-		public static DataRow SavedCustomer()
+		/// <summary>
+		/// The data file as the program last saved it.
+		/// </summary>
+		public static CustomerAndOrders Saved()
 		{
 			CustomerAndOrders saved = new CustomerAndOrders();
 			saved.ReadXml(Ui.DataFile);
-			return saved.Tables[0].Rows[0];
+			return saved;
 		}
 
 		[Fact]
@@ -96,7 +99,7 @@ namespace VelvaVik.Tests
 			Ui.Run(() => AppDomain.CurrentDomain.ExecuteAssembly(Ui.Program),
 				Step.Reply("CopyRight", DialogResult.Cancel),
 				Step.NotShown("CustomerDetails"));
-			Assert.False((bool)SavedCustomer()["TermsAccepted"]);
+			Assert.False((bool)Saved().Tables[0].Rows[0]["TermsAccepted"]);
 		}
 
 		[Fact]
@@ -121,8 +124,7 @@ namespace VelvaVik.Tests
 					Ui.Click(f, "buttonCancel");
 				}));
 			Assert.Equal("Quayside Spares", shownName);
-			CustomerAndOrders saved = new CustomerAndOrders();
-			saved.ReadXml(Ui.DataFile);
+			CustomerAndOrders saved = Saved();
 			Assert.Equal("HM1002", saved.Orders.Rows[0]["PartNumber"]);
 			Assert.Equal(124m, saved.Orders.Rows[0]["Total"]);
 		}
