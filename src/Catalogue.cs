@@ -980,6 +980,7 @@ namespace VelvaVik
 					getOeRefs(reader,partsNode,modelNode);
 				}
 			}
+			reader.Close();
 			sp.Close();
 			Show();
 			mainTreeView.Focus();
@@ -1630,6 +1631,7 @@ namespace VelvaVik
 						customerAndOrders1.Tables[1].Rows.Add(Mrow);
 						dataGrid1.Update();
 					}
+					qty.Dispose();
 				}
 			}
 		}
@@ -1643,7 +1645,7 @@ namespace VelvaVik
 			{
 				int num = dataGrid1.CurrentRowIndex;
 				DataRowCollection theRows = customerAndOrders1.Tables[1].Rows;
-				theRows[num].Delete();
+				theRows.RemoveAt(num);
 			}
 			catch
 			{}
@@ -1834,8 +1836,14 @@ namespace VelvaVik
 				{
 					catcode = customerAndOrders1.Tables[0].Rows[0]["CatCode"].ToString();
 					customerAndOrders1.Tables[0].Rows[0]["CatCode"] = "*******";
-					customerAndOrders1.WriteXml(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData)+DataPath+"OrderOut.xml");
-					customerAndOrders1.Tables[0].Rows[0]["CatCode"]=catcode;
+					try
+					{
+						customerAndOrders1.WriteXml(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData)+DataPath+"OrderOut.xml");
+					}
+					finally
+					{
+						customerAndOrders1.Tables[0].Rows[0]["CatCode"]=catcode;
+					}
 					status.Status = "Connecting.....Please wait";
 					status.Refresh();
 					Application.DoEvents();
@@ -1884,6 +1892,8 @@ namespace VelvaVik
 						}
 						catch (System.Exception ex)
 						{
+							ftp.Disconnect();
+							status.Close();
 							MessageBox.Show("Failed.."+ex.Message);
 						}
 					}

@@ -79,6 +79,10 @@ namespace VelvaVik
 
 		public void Disconnect()
 		{
+			if (localStream != null)
+				localStream.Close();
+			if (remoteStream != null)
+				remoteStream.Close();
 			IsConnected = false;
 		}
 	}

@@ -199,7 +199,7 @@ namespace VelvaVik
 			// 
 			// PrintHard
 			// 
-			this.PrintHard.Location = new System.Drawing.Point(250, 360);
+			this.PrintHard.Location = new System.Drawing.Point(144, 306);
 			this.PrintHard.Name = "PrintHard";
 			this.PrintHard.Size = new System.Drawing.Size(96, 28);
 			this.PrintHard.TabIndex = 5;
@@ -307,6 +307,10 @@ namespace VelvaVik
 
 		private void printDocument1_EndPrint(object sender, System.Drawing.Printing.PrintEventArgs e)
 		{
+			TitleFont.Dispose();
+			TextFont.Dispose();
+			CaptionFont.Dispose();
+			FooterFont.Dispose();
 		}
     
 		/// <summary>
@@ -337,6 +341,7 @@ namespace VelvaVik
 			
 			RectangleF manLoc = new RectangleF((float)0.5,(float).4,(float)1.5,(float).4);
 			e.Graphics.DrawImage(manFile,manLoc);
+			manFile.Dispose();
 			RectangleF title = new RectangleF(0,TopMargin,PageWidth,TitleFont.GetHeight(e.Graphics));
 			StringFormat titleFormat = new StringFormat(StringFormatFlags.NoWrap);
 			titleFormat.Alignment = StringAlignment.Center;
@@ -411,26 +416,28 @@ namespace VelvaVik
 					{
 
 						// Fits the picture inside a 2in by 1.25in box. A 400x200 picture has a
-						// ratio of 2, giving 2in by 0.625in. A 100x200 picture has a ratio of 0.5,
-						// giving 1in by 1.25in, shifted 0.5in right to centre it.
+						// ratio of 2, giving 2in by 1in, shifted 0.125in down to centre it. A
+						// 100x200 picture has a ratio of 0.5, giving 0.625in by 1.25in, shifted
+						// 0.6875in right to centre it.
 						float ratio=(float)width/(float)height;
 						
-						if (ratio >= 1)
+						if (ratio >= 1.6f)
 						{
 							imagewidth =(float)2;
-							imageheight = (float)1.25/ratio;
-							picoffsetY = (1.25f-imageheight)/1.25f;
+							imageheight = (float)2/ratio;
+							picoffsetY = (1.25f-imageheight)/2;
 						}
 						else
 						{
 							imageheight = (float)1.25;
-							imagewidth = 2*ratio;
+							imagewidth = 1.25f*ratio;
 							picoffsetX = (float)(((float)2-imagewidth)/2);
 						}
 					}
 
 					RectangleF partImage = new RectangleF(x+picoffsetX,y+picoffsetY,imagewidth,imageheight);
 					e.Graphics.DrawImage(pic, partImage);
+					pic.Dispose();
 					
 					RectangleF partno = new RectangleF(tabVal[2],y+(float).25,1,(float).25);
 					StringFormat verta = new StringFormat();
@@ -451,6 +458,7 @@ namespace VelvaVik
 
 				}
 				Pen pageSeperator = new Pen(Brushes.Black, 0.02f);
+				pageSeperator.Dispose();
 
 				// inc Count 
 				v++;
@@ -466,6 +474,7 @@ namespace VelvaVik
 			}
 			RectangleF footer = new RectangleF(1,11,PageWidth,FooterFont.GetHeight(e.Graphics));
 			e.Graphics.DrawString("www.", FooterFont, Brushes.Black, footer);
+			lineSeperator.Dispose();
 
 
 			// Further pages are requested until every row in CatTable has been drawn.
@@ -501,8 +510,8 @@ namespace VelvaVik
 		/// <summary>
 		/// Fills CatTable from the ticked lowest-level nodes, one table row per printed line. A
 		/// left part and the part that follows it share one row. A row is added only once a right
-		/// or unsided part completes it. Left stays false after a left part, so the next part fills
-		/// the same row instead of a new one.
+		/// or unsided part completes it, or the model's parts end. Left stays false after a left
+		/// part, so the next part of the model fills the same row instead of a new one.
 		/// </summary>
 		public void PreparePrint()
 		{
@@ -572,6 +581,12 @@ namespace VelvaVik
 
 									}
 									catch{}
+								}
+								// A left part that ends the model keeps its row to itself.
+								if (!Left)
+								{
+									printCatalogue1.CatTable.Rows.Add(dRow);
+									Left = true;
 								}
 							}
 						}

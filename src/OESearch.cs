@@ -395,6 +395,7 @@ namespace VelvaVik
 					CustAndOrdersPassed.Tables[1].Rows.Add(Order);
 
 				}
+				QA.Dispose();
 
 			}
         

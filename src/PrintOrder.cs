@@ -62,6 +62,7 @@ namespace VelvaVik
 			// 
 			this.printOrderDocument.BeginPrint += new System.Drawing.Printing.PrintEventHandler(this.printOrderDocument_BeginPrint);
 			this.printOrderDocument.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(this.printOrderDocument_PrintPage);
+			this.printOrderDocument.EndPrint += new System.Drawing.Printing.PrintEventHandler(this.printOrderDocument_EndPrint);
 			// 
 			// printPreviewOrderDialog
 			// 
@@ -118,6 +119,14 @@ namespace VelvaVik
 			HeaderFont = new Font("Arial", 12, FontStyle.Bold);
 			ColumnFont = new Font("Arial", 9);
 			CaptionFont = new System.Drawing.Font("Arial", 9, FontStyle.Bold);
+		}
+
+		private void printOrderDocument_EndPrint(object sender, System.Drawing.Printing.PrintEventArgs e)
+		{
+			TitleFont.Dispose();
+			HeaderFont.Dispose();
+			ColumnFont.Dispose();
+			CaptionFont.Dispose();
 		}
 
 		/// <summary>

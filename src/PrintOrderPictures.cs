@@ -51,6 +51,7 @@ namespace VelvaVik
 			// 
 			this.printDocument1.BeginPrint += new System.Drawing.Printing.PrintEventHandler(this.printDocument1_BeginPrint);
 			this.printDocument1.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(this.printDocument1_PrintPage);
+			this.printDocument1.EndPrint += new System.Drawing.Printing.PrintEventHandler(this.printDocument1_EndPrint);
 			// 
 			// printPreviewDialog1
 			// 
@@ -96,6 +97,12 @@ namespace VelvaVik
 			CaptionFont = new System.Drawing.Font("Arial", 10, FontStyle.Bold);
 		}
 
+		private void printDocument1_EndPrint(object sender, System.Drawing.Printing.PrintEventArgs e)
+		{
+			TitleFont.Dispose();
+			CaptionFont.Dispose();
+		}
+
 		/// <summary>
 		/// Loads a picture from its address; one that cannot be loaded is Unavailable.jpg.
 		/// </summary>
@@ -130,6 +137,7 @@ namespace VelvaVik
 				Image pic = LoadPicture(line["Picture"].ToString());
 				float scale = Math.Min(300F / pic.Width, 225F / pic.Height);
 				e.Graphics.DrawImage(pic, x, y, pic.Width * scale, pic.Height * scale);
+				pic.Dispose();
 				e.Graphics.DrawString(line["PartNumber"].ToString(), CaptionFont, Brushes.Black, x, y + 230);
 				e.Graphics.DrawString(line["Description"].ToString(), CaptionFont, Brushes.Black,
 					new RectangleF(x, y + 250, 325, 50));

@@ -498,7 +498,10 @@ namespace VelvaVik
 
 		private void printOrderDocument_EndPrint(object sender, System.Drawing.Printing.PrintEventArgs e)
 		{
-			
+			TitleFont.Dispose();
+			HeaderFont.Dispose();
+			ColumnFont.Dispose();
+			CaptionFont.Dispose();
 		}
 
 		private void cmdPrintPreview_Click(object sender, System.EventArgs e)

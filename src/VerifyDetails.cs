@@ -609,7 +609,7 @@ namespace VelvaVik {
             button1.Enabled = CheckStatus();
         }
         /// <summary>
-        /// Only these twelve controls block OK. Address 2, the ship-to email and the catalogue
+        /// Only these thirteen controls block OK. Address 2, the ship-to email and the catalogue
         /// password are never checked. Any non-empty message counts as an error, including one made
         /// only of spaces.
         /// </summary>
@@ -643,6 +643,9 @@ namespace VelvaVik {
                 Status = false;
             }
             if (this.errorProvider1.GetError(this.txtCustomerName) != "") {
+                Status = false;
+            }
+            if (this.errorProvider1.GetError(this.txtAddress1) != "") {
                 Status = false;
             }
             if (this.errorProvider1.GetError(this.txtCity) != "") {

@@ -168,6 +168,20 @@ namespace VelvaVik.Tests
 				Ui.Click(form, "RemoveFromBasket");
 			});
 			Assert.Equal(0, Orders.Rows.Count);
+
+			// Lines of a saved order, read back unchanged, are taken off one after another.
+			foreach (string part in new[] {"HM1201", "HM1202", "HM2002"})
+				Orders.Rows.Add(part, "Part " + part, 1, 1m, 1m, true, "", "");
+			Orders.AcceptChanges();
+			Ui.Run(() =>
+			{
+				for (int i = 0; i < 2; i++)
+				{
+					Field<DataGrid>("dataGrid1").CurrentRowIndex = 0;
+					Ui.Click(form, "RemoveFromBasket");
+				}
+			});
+			Assert.Equal(new object[] {"HM2002"}, Orders.Select().Select(r => r["PartNumber"]));
 		}
 
 		[Fact]

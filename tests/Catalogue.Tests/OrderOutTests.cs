@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
@@ -75,7 +76,7 @@ namespace VelvaVik.Tests
 		{
 			foreach (string old in Directory.GetFiles(FtpFolder, "HM0001 *"))
 				File.Delete(old);
-			bool okOnLoad = true, okWhenFilled = false;
+			bool okOnLoad = true, okWithoutAddress = true, okWhenFilled = false;
 			string sentMessage = null;
 			FillDetailsButName();
 			Ui.Run(() => Ui.Click(form, "mnuTransmit"),
@@ -83,6 +84,10 @@ namespace VelvaVik.Tests
 				{
 					okOnLoad = Ui.Field<Button>(f, "button1").Enabled;
 					Ui.Field<TextBox>(f, "txtCustomerName").Text = "Harbour Motor Factors";
+					Ui.Field<TextBox>(f, "txtAddress1").Text = "";
+					f.ValidateChildren();
+					okWithoutAddress = Ui.Field<Button>(f, "button1").Enabled;
+					Ui.Field<TextBox>(f, "txtAddress1").Text = "1 Quay Street";
 					f.ValidateChildren();
 					okWhenFilled = Ui.Field<Button>(f, "button1").Enabled;
 					Ui.Click(f, "button1");
@@ -95,6 +100,7 @@ namespace VelvaVik.Tests
 				Step.Reply("MessageBox", DialogResult.Yes));
 
 			Assert.False(okOnLoad);
+			Assert.False(okWithoutAddress);
 			Assert.True(okWhenFilled);
 			string sent = Directory.GetFiles(FtpFolder, "HM0001 *").Single();
 			Assert.Equal("File Transfer OK\nFile Reference No : " + Path.GetFileNameWithoutExtension(sent), sentMessage);
@@ -160,22 +166,37 @@ namespace VelvaVik.Tests
 			bool otherTicked = true;
 			string[] rows = null;
 			int pages = 0;
+			float pictureShape = 0;
 			Ui.Run(() => Ui.Click(form, "MenuPrintCatalogue"), new Step("ManufacturerList", f =>
 			{
 				TreeNode[] manufacturers = Ui.Field<TreeView>(f, "treeView1").Nodes[0].Nodes.Cast<TreeNode>().ToArray();
 				manufacturers[0].Checked = true;
 				ticked = manufacturers[0].Nodes.Cast<TreeNode>().SelectMany(m => new[] {m}.Concat(m.Nodes.Cast<TreeNode>())).Select(n => n.Checked).ToArray();
 				otherTicked = manufacturers[1].Nodes[0].Nodes[0].Checked;
+				// The 3 door model now ends with a left part that has no right one after it.
+				((Catalogue.Model)manufacturers[0].Nodes[0].Nodes[0].Tag).Parts.Add(
+					new Catalogue.PartsList {PartNumber = "HM1004L", Side = "L", Description = "Sill Cover"});
 				((ManufacturerList)f).PreparePrint();
 				rows = Ui.Field<PrintCatalogue>(f, "printCatalogue1").CatTable.Rows.Cast<PrintCatalogue.CatTableRow>()
-					.Select(r => r.PartNoLeft + "|" + r.PartNoNone + "|" + r.PartNoRight).ToArray();
-				pages = Ui.Pages(Ui.Field<PrintDocument>(f, "printDocument1"));
+					.Select(r => r.PartNoLeft + "|" + r.PartNoNone + "|" + r.PartNoRight + " " + r.ModelType).ToArray();
+				PrintDocument document = Ui.Field<PrintDocument>(f, "printDocument1");
+				pages = Ui.Pages(document);
+				// The last picture on page 1, below a heading: the grey 300x200 Unavailable.jpg.
+				Bitmap page = (Bitmap)((PreviewPrintController)document.PrintController).GetPreviewPageInfo()[0].Image;
+				Func<int, int, bool> grey = (x, y) => page.GetPixel(x, y).R > 200 && page.GetPixel(x, y).R < 240;
+				int column = page.Width / 6;
+				int bottom = Enumerable.Range(0, page.Height).Last(y => grey(column, y));
+				int height = Enumerable.Range(0, bottom).Reverse().TakeWhile(y => grey(column, y)).Count() + 1;
+				pictureShape = (float)Enumerable.Range(0, page.Width).Count(x => grey(x, bottom - height / 2)) / height;
 				f.Close();
 			}));
 			Assert.Equal(new[] {true, true, true, true, true}, ticked);
 			Assert.False(otherTicked);
-			Assert.Equal(new[] {"HM1001L||HM1001R", "|HM1002|", "|HM1003|", "HM1101L||HM1101R", "|HM1201|", "|HM1202|"}, rows);
+			Assert.Equal(new[] {"HM1001L||HM1001R", "|HM1002|", "|HM1003|", "HM1004L||", "HM1101L||HM1101R", "|HM1201|", "|HM1202|"},
+				rows.Select(r => r.Split(' ')[0]));
+			Assert.EndsWith(CatalogueTests.Model3dr, rows[3]);
 			Assert.Equal(2, pages);
+			Assert.InRange(pictureShape, 1.4f, 1.6f);
 		}
 
 		[Fact]
