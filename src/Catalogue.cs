@@ -840,7 +840,7 @@ namespace VelvaVik
 		private XmlTextReader initialiseXmlReader()
 		{
 			XmlTextReader reader = new XmlTextReader(
-				@Assembly.GetEntryAssembly().GetManifestResourceStream("VelvaVik.DirectCat.xml"));
+				Assembly.GetEntryAssembly().GetManifestResourceStream("VelvaVik.DirectCat.xml"));
 			reader.WhitespaceHandling = WhitespaceHandling.None;
 			reader.MoveToContent();
 			return reader;
@@ -852,9 +852,9 @@ namespace VelvaVik
 		private void PopulateTree(Object sender, System.EventArgs e)
 		{
 			// Add the Helpfile Schema to the onLineHelp dataset
-			onLineHelp.ReadXmlSchema(@Assembly.
+			onLineHelp.ReadXmlSchema(Assembly.
 				GetEntryAssembly().GetManifestResourceStream("VelvaVik.HELP.xsd"));
-			StockUpdate.ReadXmlSchema(@Assembly.
+			StockUpdate.ReadXmlSchema(Assembly.
 				GetEntryAssembly().GetManifestResourceStream("VelvaVik.Stock.xsd"));
 			// Instantiate the Lookup
 			DataColumn[] PrimaryKeyColumns = new DataColumn[3];
@@ -915,7 +915,7 @@ namespace VelvaVik
 				if (nodeType == Categories.Man)
 				{
 					string manName = getManName(reader);
-					man = new TreeNode(manName, 0,0);
+					man = new TreeNode(manName, MANIMAGE, MANIMAGE);
 					man.Tag = "Manufacturer";
 					try 
 					{ 
@@ -1053,8 +1053,7 @@ namespace VelvaVik
 			try
 			{
 				reader.MoveToAttribute(2);
-				string modelPicture = "";
-				modelPicture="http://www.parts-catalogue.example/images/"+reader.Value;
+				string modelPicture = "http://www.parts-catalogue.example/images/"+reader.Value;
 				if (modelPicture.Length != 0)
 					model.ModelPicture = modelPicture.ToString();
 				else
@@ -1383,14 +1382,12 @@ namespace VelvaVik
 				ListViewItem item = items[0];
 				if (item.Tag!=null && item.Tag.GetType().Equals(typeof (PartsList)))
 				{
-					PartsList theP = new PartsList();
-					theP = (PartsList) item.Tag;
+					PartsList theP = (PartsList) item.Tag;
 					if (theP.PictureFileName != null)
 					{
 						try 
 						{
-							string picname ="";
-							picname = theP.PictureFileName;
+							string picname = theP.PictureFileName;
 							ViewPart myview = new ViewPart();
 							myview.labelPartDescription.Text = "Harbour Motor Part No.: "+theP.PartNumber.ToString()+
 								"  "+mainTreeView.SelectedNode.Text+" "+theP.Description;
@@ -1464,8 +1461,7 @@ namespace VelvaVik
 					if (item.Tag.GetType().Equals(typeof (PartsList)))
 					{
 						pictureBox1.Hide();
-						PartsList theP = new PartsList();
-						theP = (PartsList) item.Tag;
+						PartsList theP = (PartsList) item.Tag;
 						if (theP.PictureFileName != null)
 						{
 							try 
@@ -1481,8 +1477,7 @@ namespace VelvaVik
 									try 
 									{
 										VelvaVik.DirectLiveWeb.DirectService DSer = new VelvaVik.DirectLiveWeb.DirectService();
-										DataTable DT = default(DataTable);
-										DT = DSer.GetTheData(customerAndOrders1.Tables[0].Rows[0]["CustCode"].ToString(),
+										DataTable DT = DSer.GetTheData(customerAndOrders1.Tables[0].Rows[0]["CustCode"].ToString(),
 											customerAndOrders1.Tables[0].Rows[0]["CatCode"].ToString(),
 											theP.PartNumber.ToString());
 										int StockLvl = 0;
@@ -1599,8 +1594,7 @@ namespace VelvaVik
 				ListViewItem item =items[0];
 				if (item.Tag != null && item.Tag.GetType().Equals(typeof (PartsList)))
 				{
-					PartsList theP = new PartsList();
-					theP = (PartsList) item.Tag;
+					PartsList theP = (PartsList) item.Tag;
 					QuantityAdd qty = new QuantityAdd();
 					if (MnuCheckPrices.Checked) qty.CheckPrice1 = true;
 					else qty.CheckPrice1= false;
@@ -1619,9 +1613,9 @@ namespace VelvaVik
 						Mrow["Description"]=mainTreeView.SelectedNode.Text+":"+theP.Description;
 						Mrow["Quantity"]=qty.QtyOrdered;
 						Mrow["Price"]=System.Convert.ToDecimal(qty.PriceFound1);
-						int x = System.Convert.ToInt16(Mrow["Quantity"]);
-						decimal y = System.Convert.ToDecimal(Mrow["Price"]);
-						Mrow["Total"]=x*y;
+						int Quantity = System.Convert.ToInt16(Mrow["Quantity"]);
+						decimal Price = System.Convert.ToDecimal(Mrow["Price"]);
+						Mrow["Total"]=Quantity*Price;
 						Mrow["Approved"]=item.SubItems[5].Text.Equals("Y");
 						Mrow["Side"]=item.SubItems[3].Text;
 						if (theP.PictureFileName != null)
@@ -1643,9 +1637,9 @@ namespace VelvaVik
 		{
 			try
 			{
-				int num = dataGrid1.CurrentRowIndex;
+				int rowIndex = dataGrid1.CurrentRowIndex;
 				DataRowCollection theRows = customerAndOrders1.Tables[1].Rows;
-				theRows.RemoveAt(num);
+				theRows.RemoveAt(rowIndex);
 			}
 			catch
 			{}
@@ -1660,15 +1654,15 @@ namespace VelvaVik
 		{
 			try
 			{
-				int num = dataGrid1.CurrentRowIndex;
+				int rowIndex = dataGrid1.CurrentRowIndex;
 				DataRowCollection theRows = customerAndOrders1.Tables[1].Rows;
-				string PictureName = theRows[num]["Picture"].ToString();
+				string PictureName = theRows[rowIndex]["Picture"].ToString();
 				if (PictureName != "")
 				{
 					try 
 					{
 						ViewPart myview = new ViewPart();
-						myview.labelPartDescription.Text = "Harbour Motor Part No.:"+theRows[num]["PartNumber"].ToString() + " "+ theRows[num]["Description"].ToString();
+						myview.labelPartDescription.Text = "Harbour Motor Part No.:"+theRows[rowIndex]["PartNumber"].ToString() + " "+ theRows[rowIndex]["Description"].ToString();
 						myview.pictureBox1.SizeMode=PictureBoxSizeMode.Zoom;
 						myview.pictureBox1.ImageLocation = PictureName;
 						myview.panel1.Height = myview.pictureBox1.Height;
@@ -1788,9 +1782,9 @@ namespace VelvaVik
 				"Any Existing Order Lines Will Be Deleted.  Please make sure that you have processed any existing Order Lines before creating a new Order";
 			if (newOrders.ShowDialog() == DialogResult.OK)
 			{
-				string num = newOrders.OrderNumber;
-				if (num == "") num = "None";
-				customerAndOrders1.Tables[0].Rows[0]["CustOrderNo"] = num;
+				string orderNumber = newOrders.OrderNumber;
+				if (orderNumber == "") orderNumber = "None";
+				customerAndOrders1.Tables[0].Rows[0]["CustOrderNo"] = orderNumber;
 				customerAndOrders1.Tables[1].Clear();
 				dataGrid1.Update();
 			}
@@ -1868,11 +1862,11 @@ namespace VelvaVik
 							if (ftp.IsConnected)
 							{
 								ftp.OpenUpload(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData)+DataPath+"OrderOut.xml", filename+".xml");
-								int n = 0;
+								int percent = 0;
 								while (ftp.DoUpload()>0)
 								{
-									n = (int) (ftp.BytesTotal *100/ ftp.FileSize);
-									status.Status = "Uploaded " + ftp.BytesTotal + " of "+ftp.FileSize+"  Perc"+ n;
+									percent = (int) (ftp.BytesTotal *100/ ftp.FileSize);
+									status.Status = "Uploaded " + ftp.BytesTotal + " of "+ftp.FileSize+"  Perc"+ percent;
 									status.Refresh();
 									Application.DoEvents();
 								}
@@ -2028,9 +2022,9 @@ namespace VelvaVik
 		{
 			try
 			{
-				int num = dataGrid1.CurrentRowIndex;
+				int rowIndex = dataGrid1.CurrentRowIndex;
 				DataRowCollection theRows = customerAndOrders1.Tables[1].Rows;
-				string PictureName = theRows[num]["Picture"].ToString();
+				string PictureName = theRows[rowIndex]["Picture"].ToString();
 				if (PictureName !="")
 				{
 					try 
@@ -2040,8 +2034,8 @@ namespace VelvaVik
 						pictureBox1.Update();
 						pictureBox1.Show();
 
-						toolStripStatusLabel1.Text="Your Order  "+"Part No. "+theRows[num]["PartNumber"].ToString() + " "+
-							theRows[num]["Description"].ToString();
+						toolStripStatusLabel1.Text="Your Order  "+"Part No. "+theRows[rowIndex]["PartNumber"].ToString() + " "+
+							theRows[rowIndex]["Description"].ToString();
 					}
 					catch 
 					{
@@ -2062,9 +2056,9 @@ namespace VelvaVik
 		{
 			try
 			{
-				int num = dataGrid1.CurrentRowIndex;
+				int rowIndex = dataGrid1.CurrentRowIndex;
 				DataRowCollection theRows = customerAndOrders1.Tables[1].Rows;
-				string PictureName = theRows[num]["Picture"].ToString();
+				string PictureName = theRows[rowIndex]["Picture"].ToString();
 				if (PictureName != "")
 				{
 					try 
@@ -2073,8 +2067,8 @@ namespace VelvaVik
 						pictureBox1.ImageLocation = PictureName;
 						pictureBox1.Update();
 						pictureBox1.Show();
-						toolStripStatusLabel1.Text="Your Order "+"Part No. "+theRows[num]["PartNumber"].ToString() + " "+
-							theRows[num]["Description"].ToString();
+						toolStripStatusLabel1.Text="Your Order "+"Part No. "+theRows[rowIndex]["PartNumber"].ToString() + " "+
+							theRows[rowIndex]["Description"].ToString();
 					}
 					catch 
 					{
