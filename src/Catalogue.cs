@@ -71,8 +71,8 @@ namespace VelvaVik
 		private System.Windows.Forms.MainMenu mainMenu;
 		private System.Windows.Forms.MenuItem menuItem2;
 		private System.Windows.Forms.ContextMenu MainTreeContext;
-		private System.Windows.Forms.MenuItem menuItem5;
-		private System.Windows.Forms.MenuItem menuItem6;
+		private System.Windows.Forms.MenuItem menuItemCollapseAll;
+		private System.Windows.Forms.MenuItem menuItemAddToOrder;
 		private System.Windows.Forms.ContextMenu ContextBasket;
 		private System.Windows.Forms.MenuItem RemoveFromBasket;
 		private System.Windows.Forms.MenuItem BasketViewPicture;
@@ -89,7 +89,7 @@ namespace VelvaVik
 		private System.Windows.Forms.MenuItem menuChangeOrderNo;
 		private System.Windows.Forms.MenuItem menuItem4;
 		private System.Windows.Forms.MenuItem menuItem8;
-		private System.Windows.Forms.MenuItem menuItem9;
+		private System.Windows.Forms.MenuItem MenuPrintOrderPictures;
 		private System.Windows.Forms.MenuItem menuItem10;
 		private System.Windows.Forms.MenuItem ViewPartListMenu;
 		private System.Windows.Forms.MenuItem SearchOEPart;
@@ -163,13 +163,13 @@ namespace VelvaVik
 			this.splitContainer1 = new System.Windows.Forms.SplitContainer();
 			this.mainTreeView = new System.Windows.Forms.TreeView();
 			this.MainTreeContext = new System.Windows.Forms.ContextMenu();
-			this.menuItem5 = new System.Windows.Forms.MenuItem();
+			this.menuItemCollapseAll = new System.Windows.Forms.MenuItem();
 			this.menuItemShowModelPicture = new System.Windows.Forms.MenuItem();
 			this.imageList = new System.Windows.Forms.ImageList(this.components);
 			this.catListView = new System.Windows.Forms.ListView();
 			this.PartsListContextMenu = new System.Windows.Forms.ContextMenu();
 			this.ViewPartListMenu = new System.Windows.Forms.MenuItem();
-			this.menuItem6 = new System.Windows.Forms.MenuItem();
+			this.menuItemAddToOrder = new System.Windows.Forms.MenuItem();
 			this.menuItemPartSeparator = new System.Windows.Forms.MenuItem();
 			this.PartViewModelPicture = new System.Windows.Forms.MenuItem();
 			this.textBoxHelp = new System.Windows.Forms.TextBox();
@@ -184,7 +184,7 @@ namespace VelvaVik
 			this.MenuEditShowBuy = new System.Windows.Forms.MenuItem();
 			this.menuItem7 = new System.Windows.Forms.MenuItem();
 			this.MenuNewOrder = new System.Windows.Forms.MenuItem();
-			this.menuItem9 = new System.Windows.Forms.MenuItem();
+			this.MenuPrintOrderPictures = new System.Windows.Forms.MenuItem();
 			this.MenuPrintCatalogue = new System.Windows.Forms.MenuItem();
 			this.menuItem12 = new System.Windows.Forms.MenuItem();
 			this.SearchOEPart = new System.Windows.Forms.MenuItem();
@@ -294,15 +294,15 @@ namespace VelvaVik
 			// MainTreeContext
 			// 
 			this.MainTreeContext.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-            this.menuItem5,
+            this.menuItemCollapseAll,
             this.menuItemShowModelPicture});
 			this.MainTreeContext.Popup += new System.EventHandler(this.MainTreeContext_Popup);
 			// 
-			// menuItem5
+			// menuItemCollapseAll
 			// 
-			this.menuItem5.Index = 0;
-			this.menuItem5.Text = "Collapse All";
-			this.menuItem5.Click += new System.EventHandler(this.menuItem5_Click);
+			this.menuItemCollapseAll.Index = 0;
+			this.menuItemCollapseAll.Text = "Collapse All";
+			this.menuItemCollapseAll.Click += new System.EventHandler(this.menuItemCollapseAll_Click);
 			// 
 			// menuItemShowModelPicture
 			// 
@@ -349,7 +349,7 @@ namespace VelvaVik
 			// 
 			this.PartsListContextMenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
             this.ViewPartListMenu,
-            this.menuItem6,
+            this.menuItemAddToOrder,
             this.menuItemPartSeparator,
             this.PartViewModelPicture});
 			// 
@@ -357,13 +357,13 @@ namespace VelvaVik
 			// 
 			this.ViewPartListMenu.Index = 0;
 			this.ViewPartListMenu.Text = "View Part";
-			this.ViewPartListMenu.Click += new System.EventHandler(this.menuItem1_Click);
+			this.ViewPartListMenu.Click += new System.EventHandler(this.ViewPartListMenu_Click);
 			// 
-			// menuItem6
+			// menuItemAddToOrder
 			// 
-			this.menuItem6.Index = 1;
-			this.menuItem6.Text = "Add To Order";
-			this.menuItem6.Click += new System.EventHandler(this.AddPartToBasket);
+			this.menuItemAddToOrder.Index = 1;
+			this.menuItemAddToOrder.Text = "Add To Order";
+			this.menuItemAddToOrder.Click += new System.EventHandler(this.AddPartToBasket);
 			// 
 			// menuItemPartSeparator
 			// 
@@ -466,7 +466,7 @@ namespace VelvaVik
 			this.menuItem7.Index = 2;
 			this.menuItem7.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
             this.MenuNewOrder,
-            this.menuItem9,
+            this.MenuPrintOrderPictures,
             this.MenuPrintCatalogue,
             this.menuItem12,
             this.SearchOEPart,
@@ -488,12 +488,12 @@ namespace VelvaVik
 			this.MenuNewOrder.Text = "New Order";
 			this.MenuNewOrder.Click += new System.EventHandler(this.NewOrderClicked);
 			// 
-			// menuItem9
+			// MenuPrintOrderPictures
 			// 
-			this.menuItem9.Index = 1;
-			this.menuItem9.Text = "Print Order Pictures";
-			this.menuItem9.Visible = false;
-			this.menuItem9.Click += new System.EventHandler(this.mnuPrintOrderPictures_Click);
+			this.MenuPrintOrderPictures.Index = 1;
+			this.MenuPrintOrderPictures.Text = "Print Order Pictures";
+			this.MenuPrintOrderPictures.Visible = false;
+			this.MenuPrintOrderPictures.Click += new System.EventHandler(this.mnuPrintOrderPictures_Click);
 			// 
 			// MenuPrintCatalogue
 			// 
@@ -1167,7 +1167,7 @@ namespace VelvaVik
 				catListView.Items.Add(item);
 			}
 			ViewPartListMenu.Visible = false;
-			menuItem6.Visible = false;
+			menuItemAddToOrder.Visible = false;
 			PartViewModelPicture.Visible = false;
 			menuItemPartSeparator.Visible=false;
 		}
@@ -1187,7 +1187,7 @@ namespace VelvaVik
 				catListView.Items.Add(item);
 			}
 			ViewPartListMenu.Visible = false;
-			menuItem6.Visible = false;
+			menuItemAddToOrder.Visible = false;
 			PartViewModelPicture.Visible = false;
 			menuItemPartSeparator.Visible=false;
 		}
@@ -1208,7 +1208,7 @@ namespace VelvaVik
 				catListView.Items.Add(item);
 			}
 			ViewPartListMenu.Visible = false;
-			menuItem6.Visible = false;
+			menuItemAddToOrder.Visible = false;
 			menuItemPartSeparator.Visible=false;
 			PartViewModelPicture.Visible = true;
 		}
@@ -1262,7 +1262,7 @@ namespace VelvaVik
 					item.SubItems.Add("");
 				catListView.Items.Add(item);
 				ViewPartListMenu.Visible = true;
-				menuItem6.Visible = true;
+				menuItemAddToOrder.Visible = true;
 				menuItemPartSeparator.Visible=true;
 				PartViewModelPicture.Visible=true;
 			}
@@ -1374,7 +1374,7 @@ namespace VelvaVik
 		/// <summary>
 		/// Displays the picture of the part that is selected on the partslist using the context menu
 		/// </summary>
-		private void menuItem1_Click(object sender, System.EventArgs e)
+		private void ViewPartListMenu_Click(object sender, System.EventArgs e)
 		{
 			if (catListView.SelectedItems.Count != 0)
 			{
@@ -1434,7 +1434,7 @@ namespace VelvaVik
 		/// <summary>
 		/// Collapses all nodes within the TreeView
 		/// </summary>
-		private void menuItem5_Click(object sender, System.EventArgs e)
+		private void menuItemCollapseAll_Click(object sender, System.EventArgs e)
 		{
 			try
 			{

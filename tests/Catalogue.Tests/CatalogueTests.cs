@@ -106,7 +106,7 @@ namespace VelvaVik.Tests
 				SelectPart("HM1001R");
 				Assert.Equal(" Part No. HM1001R Door Mirror Glass", Field<ToolStripStatusLabel>("toolStripStatusLabel1").Text);
 
-				Ui.Click(form, "menuItem5");
+				Ui.Click(form, "menuItemCollapseAll");
 				Assert.False(tree.Nodes[0].IsExpanded);
 			});
 		}
@@ -151,7 +151,7 @@ namespace VelvaVik.Tests
 			{
 				Select("Alder Motors", "Alder 200", Model3dr);
 				SelectPart("HM1002");
-				Ui.Click(form, "menuItem6");
+				Ui.Click(form, "menuItemAddToOrder");
 			}, Quantity(3, t => priceText = t));
 			Assert.Equal("Stock 3  Unit Price 62.00  CERTIFIED TH-2231", priceText);
 			DataRow line = Orders.Rows[0];
@@ -192,12 +192,12 @@ namespace VelvaVik.Tests
 			{
 				Select("Alder Motors", "Alder 200", Model3dr);
 				SelectPart("HM1003");
-				Ui.Click(form, "menuItem6");
+				Ui.Click(form, "menuItemAddToOrder");
 			}, Quantity(2, t => noPrice = t));
 			string old = Ui.SetSetting("DirectLiveWebService", "http://127.0.0.1:1/DirectService.asmx");
 			try
 			{
-				Ui.Run(() => Ui.Click(form, "menuItem6"), Quantity(1, t => noAnswer = t));
+				Ui.Run(() => Ui.Click(form, "menuItemAddToOrder"), Quantity(1, t => noAnswer = t));
 			}
 			finally
 			{
@@ -222,7 +222,7 @@ namespace VelvaVik.Tests
 				unpriced = Field<ToolStripStatusLabel>("toolStripStatusLabel1").Text;
 				Ui.Click(form, "MnuCheckPrices");
 				SelectPart("HM1002");
-				Ui.Click(form, "menuItem6");
+				Ui.Click(form, "menuItemAddToOrder");
 			}, Quantity(1, t => afterAutoCheckOff = t));
 			Assert.Equal(" Part No. HM1002 Front Wing ( Current Stock 3 Price 62.00 CERTIFIED TH-2231  )", priced);
 			Assert.Equal(" Part No. HM1003 Rear Lamp Lens ( Current Stock 0 Please Ring For Price  )", unpriced);
