@@ -34,8 +34,8 @@ namespace VelvaVik {
         private System.Windows.Forms.TextBox txtAddress1;
         private System.Windows.Forms.Label label1;
         private DataSet OrdersToPrint;
-        private System.Windows.Forms.Button button1;
-        private System.Windows.Forms.Button button2;
+        private System.Windows.Forms.Button btnOK;
+        private System.Windows.Forms.Button btnCancel;
         private System.Windows.Forms.Label label10;
         private System.Windows.Forms.DateTimePicker ExpectedDateToDeliver;
         private System.Windows.Forms.ErrorProvider errorProvider1;
@@ -140,8 +140,8 @@ namespace VelvaVik {
             this.txtAddress1 = new System.Windows.Forms.TextBox();
             this.label1 = new System.Windows.Forms.Label();
             this.label18 = new System.Windows.Forms.Label();
-            this.button1 = new System.Windows.Forms.Button();
-            this.button2 = new System.Windows.Forms.Button();
+            this.btnOK = new System.Windows.Forms.Button();
+            this.btnCancel = new System.Windows.Forms.Button();
             this.errorProvider1 = new System.Windows.Forms.ErrorProvider(this.components);
             this.btnCopyShip = new System.Windows.Forms.Button();
             groupBox1.SuspendLayout();
@@ -485,24 +485,24 @@ namespace VelvaVik {
             this.label18.TabIndex = 40;
             this.label18.Text = "Shipping Address";
             // 
-            // button1
+            // btnOK
             // 
-            this.button1.DialogResult = System.Windows.Forms.DialogResult.OK;
-            this.button1.Location = new System.Drawing.Point(610, 333);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(75, 23);
-            this.button1.TabIndex = 21;
-            this.button1.Text = "OK";
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
+            this.btnOK.Location = new System.Drawing.Point(610, 333);
+            this.btnOK.Name = "btnOK";
+            this.btnOK.Size = new System.Drawing.Size(75, 23);
+            this.btnOK.TabIndex = 21;
+            this.btnOK.Text = "OK";
+            this.btnOK.Click += new System.EventHandler(this.btnOK_Click);
             // 
-            // button2
+            // btnCancel
             // 
-            this.button2.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.button2.Location = new System.Drawing.Point(530, 333);
-            this.button2.Name = "button2";
-            this.button2.Size = new System.Drawing.Size(75, 23);
-            this.button2.TabIndex = 22;
-            this.button2.Text = "Cancel";
+            this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.btnCancel.Location = new System.Drawing.Point(530, 333);
+            this.btnCancel.Name = "btnCancel";
+            this.btnCancel.Size = new System.Drawing.Size(75, 23);
+            this.btnCancel.TabIndex = 22;
+            this.btnCancel.Text = "Cancel";
             // 
             // errorProvider1
             // 
@@ -523,8 +523,8 @@ namespace VelvaVik {
             this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
             this.ClientSize = new System.Drawing.Size(690, 363);
             this.Controls.Add(this.btnCopyShip);
-            this.Controls.Add(this.button2);
-            this.Controls.Add(this.button1);
+            this.Controls.Add(this.btnCancel);
+            this.Controls.Add(this.btnOK);
             this.Controls.Add(groupBox1);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.Name = "VerifyDetails";
@@ -555,15 +555,15 @@ namespace VelvaVik {
                 // the time of day.
                 if (ExpectedDate.Date < DateTime.Now.Date) {
                     this.errorProvider1.SetError(this.ExpectedDateToDeliver, "Date Must Not Be Less Than Today");
-                    button1.Enabled = CheckStatus();
+                    btnOK.Enabled = CheckStatus();
                 }
             } catch {
                 this.errorProvider1.SetError(this.ExpectedDateToDeliver, "Invalid Date");
-                button1.Enabled = CheckStatus();
+                btnOK.Enabled = CheckStatus();
             }
             // This runs on every path, including after the catch, so the OK state always reflects
             // the current errors.
-            button1.Enabled = CheckStatus();
+            btnOK.Enabled = CheckStatus();
         }
 
         /// <summary>
@@ -575,7 +575,7 @@ namespace VelvaVik {
             if (this.txtOrderNumber.Text == "None" | this.txtOrderNumber.Text == "") {
                 this.errorProvider1.SetError(this.txtOrderNumber, "Valid Order Number Required");
             }
-            button1.Enabled = CheckStatus();
+            btnOK.Enabled = CheckStatus();
         }
         /// <summary>
         /// Re-runs the order reference and date checks together. The same CancelEventArgs pattern
@@ -584,7 +584,7 @@ namespace VelvaVik {
         private void ValidateEnquiryOrder(object sender, System.ComponentModel.CancelEventArgs e) {
             ValidateOrderNo(this, new CancelEventArgs());
             ValidateDate(this, new CancelEventArgs());
-            button1.Enabled = CheckStatus();
+            btnOK.Enabled = CheckStatus();
         }
 
         /// <summary>
@@ -606,7 +606,7 @@ namespace VelvaVik {
             txtShipToPostCode_Validating(this, new CancelEventArgs());
             txtShipToTown_Validating(this, new CancelEventArgs());
             ValidateDate(this, new CancelEventArgs());
-            button1.Enabled = CheckStatus();
+            btnOK.Enabled = CheckStatus();
         }
         /// <summary>
         /// Only these thirteen controls block OK. Address 2, the ship-to email and the catalogue
@@ -664,7 +664,7 @@ namespace VelvaVik {
             if (this.TxtCustomerCode.Text == "" || this.txtOrderNumber.Text == "NEW") {
                 errorProvider1.SetError(this.TxtCustomerCode, "Fabrikam Motors Customer Code Required");
             }
-            button1.Enabled = CheckStatus();
+            btnOK.Enabled = CheckStatus();
         }
         /// <summary>
         /// The remaining handlers share one rule: an empty Text is an error. Whitespace alone
@@ -675,70 +675,70 @@ namespace VelvaVik {
             if (this.txtShipToName.Text == "") {
                 errorProvider1.SetError(this.txtShipToName, "Ship To Name Is Required");
             }
-            button1.Enabled = CheckStatus();
+            btnOK.Enabled = CheckStatus();
         }
         private void txtShipToAdd1_Validating(object sender, System.ComponentModel.CancelEventArgs e) {
             errorProvider1.SetError(this.txtShipToAdd1, "");
             if (this.txtShipToAdd1.Text == "") {
                 errorProvider1.SetError(this.txtShipToAdd1, "Ship To Address1 Is Required");
             }
-            button1.Enabled = CheckStatus();
+            btnOK.Enabled = CheckStatus();
         }
         private void txtShipToTown_Validating(object sender, System.ComponentModel.CancelEventArgs e) {
             errorProvider1.SetError(this.txtShipToTown, "");
             if (this.txtShipToTown.Text == "") {
                 errorProvider1.SetError(this.txtShipToTown, "Ship To Town Is Required");
             }
-            button1.Enabled = CheckStatus();
+            btnOK.Enabled = CheckStatus();
         }
         private void txtShipToPostCode_Validating(object sender, System.ComponentModel.CancelEventArgs e) {
             errorProvider1.SetError(this.txtShipToPostCode, "");
             if (this.txtShipToPostCode.Text == "") {
                 errorProvider1.SetError(this.txtShipToPostCode, "Ship To Post Code Is Required");
             }
-            button1.Enabled = CheckStatus();
+            btnOK.Enabled = CheckStatus();
         }
         private void txtShipToPhoneNo_Validating(object sender, System.ComponentModel.CancelEventArgs e) {
             errorProvider1.SetError(this.txtShipToPhoneNo, "");
             if (this.txtShipToPhoneNo.Text == "") {
                 errorProvider1.SetError(this.txtShipToPhoneNo, "Ship To Phone Number Is Required");
             }
-            button1.Enabled = CheckStatus();
+            btnOK.Enabled = CheckStatus();
         }
         private void txtCustomerName_Validating(object sender, System.ComponentModel.CancelEventArgs e) {
             errorProvider1.SetError(this.txtCustomerName, "");
             if (this.txtCustomerName.Text == "") {
                 errorProvider1.SetError(this.txtCustomerName, "Customer Name Is Required");
             }
-            button1.Enabled = CheckStatus();
+            btnOK.Enabled = CheckStatus();
         }
         private void txtAddress1_Validating(object sender, System.ComponentModel.CancelEventArgs e) {
             errorProvider1.SetError(this.txtAddress1, "");
             if (this.txtAddress1.Text == "") {
                 errorProvider1.SetError(this.txtAddress1, "Address1 Is Required");
             }
-            button1.Enabled = CheckStatus();
+            btnOK.Enabled = CheckStatus();
         }
         private void txtCity_Validating(object sender, System.ComponentModel.CancelEventArgs e) {
             errorProvider1.SetError(this.txtCity, "");
             if (this.txtCity.Text == "") {
                 errorProvider1.SetError(this.txtCity, "City Is Required");
             }
-            button1.Enabled = CheckStatus();
+            btnOK.Enabled = CheckStatus();
         }
         private void txtPostCode_Validating(object sender, System.ComponentModel.CancelEventArgs e) {
             errorProvider1.SetError(this.txtPostCode, "");
             if (this.txtPostCode.Text == "") {
                 errorProvider1.SetError(this.txtPostCode, "Post Code Is Required");
             }
-            button1.Enabled = CheckStatus();
+            btnOK.Enabled = CheckStatus();
         }
         private void txtCustPhone_Validating(object sender, System.ComponentModel.CancelEventArgs e) {
             errorProvider1.SetError(this.txtCustPhone, "");
             if (this.txtCustPhone.Text == "") {
                 errorProvider1.SetError(this.txtCustPhone, "Phone Number Is Required");
             }
-            button1.Enabled = CheckStatus();
+            btnOK.Enabled = CheckStatus();
         }
         /// <summary>
         /// Nothing changes unless the user answers Yes.
@@ -775,7 +775,7 @@ namespace VelvaVik {
         /// <summary>
         /// Closing relies on the button's DialogResult of OK; this handler adds nothing to that.
         /// </summary>
-        private void button1_Click(object sender, EventArgs e) {
+        private void btnOK_Click(object sender, EventArgs e) {
 
         }
     }

@@ -82,15 +82,15 @@ namespace VelvaVik.Tests
 			Ui.Run(() => Ui.Click(form, "mnuTransmit"),
 				new Step("VerifyDetails", f =>
 				{
-					okOnLoad = Ui.Field<Button>(f, "button1").Enabled;
+					okOnLoad = Ui.Field<Button>(f, "btnOK").Enabled;
 					Ui.Field<TextBox>(f, "txtCustomerName").Text = "Harbour Motor Factors";
 					Ui.Field<TextBox>(f, "txtAddress1").Text = "";
 					f.ValidateChildren();
-					okWithoutAddress = Ui.Field<Button>(f, "button1").Enabled;
+					okWithoutAddress = Ui.Field<Button>(f, "btnOK").Enabled;
 					Ui.Field<TextBox>(f, "txtAddress1").Text = "1 Quay Street";
 					f.ValidateChildren();
-					okWhenFilled = Ui.Field<Button>(f, "button1").Enabled;
-					Ui.Click(f, "button1");
+					okWhenFilled = Ui.Field<Button>(f, "btnOK").Enabled;
+					Ui.Click(f, "btnOK");
 				}),
 				new Step("MessageBox", f =>
 				{
@@ -122,7 +122,7 @@ namespace VelvaVik.Tests
 			try
 			{
 				Ui.Run(() => Ui.Click(form, "mnuTransmit"),
-					new Step("VerifyDetails", f => Ui.Click(f, "button1")),
+					new Step("VerifyDetails", f => Ui.Click(f, "btnOK")),
 					new Step("MessageBox", f =>
 					{
 						message = Ui.MessageText(f);
@@ -145,7 +145,7 @@ namespace VelvaVik.Tests
 			FillDetailsButName();
 			Customer["Name"] = "Harbour Motor Factors";
 			Ui.Run(() => Ui.Click(form, "mnuPrintOrder"),
-				new Step("VerifyDetails", f => Ui.Click(f, "button1")),
+				new Step("VerifyDetails", f => Ui.Click(f, "btnOK")),
 				new Step("PrintOrder", f =>
 				{
 					PrintDocument document = Ui.Field<PrintDocument>(f, "printOrderDocument");
@@ -207,7 +207,7 @@ namespace VelvaVik.Tests
 			{
 				foreach (string part in new[] {"HM1001L", "HM1001R", "HM1002", "HM1003", "HM1201", "HM2002", "missing"})
 					Orders.Rows.Add(part, "Part " + part, 1, 1m, 1m, true, "", "http://www.parts-catalogue.example/images/" + part + ".jpg");
-				Ui.Click(form, "menuItem9");
+				Ui.Click(form, "MenuPrintOrderPictures");
 			}, new Step("PrintOrderPictures", f =>
 			{
 				pages = Ui.Pages(Ui.Field<PrintDocument>(f, "printDocument1"));
