@@ -12,7 +12,7 @@ namespace VelvaVik {
 
     /// <summary>
     /// Order check dialog bound to the first table of the supplied DataSet. OK is enabled only
-    /// while none of the twelve checked fields carries an error message. The caller reads the
+    /// while none of the thirteen checked fields carries an error message. The caller reads the
     /// result through DialogResult.
     /// </summary>
     public class VerifyDetails : System.Windows.Forms.Form {
