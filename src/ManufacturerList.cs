@@ -51,33 +51,33 @@ namespace VelvaVik
 
 			// Any exception while copying one top-level node is swallowed, so the rest of that
 			// node is skipped and copying goes on with the next one.
-			foreach (TreeNode ManNode in CatIn.Nodes)
+			foreach (TreeNode CatNode in CatIn.Nodes)
 				try
 				{
-					TreeNode MNode = new TreeNode(ManNode.Text);
-					treeView1.Nodes.Add(MNode);
+					TreeNode MCatNode = new TreeNode(CatNode.Text);
+					treeView1.Nodes.Add(MCatNode);
 					// These string tags decide how treeView1_AfterCheck cascades a tick.
 					// Lowest-level nodes keep a non-string tag, which PreparePrint later casts to
 					// Catalogue.Model.
-					MNode.Tag = "Catalogue";
+					MCatNode.Tag = "Catalogue";
 				
-					foreach (TreeNode ModNode in ManNode.Nodes)
+					foreach (TreeNode ManNode in CatNode.Nodes)
 					{
-						TreeNode MModNode = new TreeNode(ModNode.Text);
-						treeView1.Nodes[0].Nodes.Add(MModNode);
-						MModNode.Tag = "Manufacturer";
+						TreeNode MManNode = new TreeNode(ManNode.Text);
+						treeView1.Nodes[0].Nodes.Add(MManNode);
+						MManNode.Tag = "Manufacturer";
 						
-						foreach (TreeNode YrNode in ModNode.Nodes)
+						foreach (TreeNode ModNode in ManNode.Nodes)
 						{
-							TreeNode MYrNode = new TreeNode(YrNode.Text);
-							treeView1.Nodes[0].Nodes[ModNode.Index].Nodes.Add(MYrNode);
-							MYrNode.Tag = "Model";
+							TreeNode MModNode = new TreeNode(ModNode.Text);
+							treeView1.Nodes[0].Nodes[ManNode.Index].Nodes.Add(MModNode);
+							MModNode.Tag = "Model";
 
-							foreach (TreeNode TypeNode in YrNode.Nodes)
+							foreach (TreeNode YrNode in ModNode.Nodes)
 							{
-								TreeNode MTypeNode = new TreeNode(TypeNode.Text);
-								treeView1.Nodes[0].Nodes[ModNode.Index].Nodes[YrNode.Index].Nodes.Add(MTypeNode);
-								MTypeNode.Tag = TypeNode.Tag;
+								TreeNode MYrNode = new TreeNode(YrNode.Text);
+								treeView1.Nodes[0].Nodes[ManNode.Index].Nodes[ModNode.Index].Nodes.Add(MYrNode);
+								MYrNode.Tag = YrNode.Tag;
 							}
 						}
 					}
@@ -327,10 +327,10 @@ namespace VelvaVik
 			PageHeight = e.MarginBounds.Height/100;
 			PageWidth = 8.2f;
 			yPos = TopMargin;
-			float imageheight = (float)1.25;
+			float imageheight = 1.25f;
 			float imagewidth = 2;
-			float x = (float)1;
-			float y = (float)2;
+			float x = 1f;
+			float y = 2f;
 			float[] xVal = new float[3]{.75f,3.25f,5.75f};
 			float[] yVal = new float[8]{1f,2.25f,3.5f,4.75f,6f,7.25f,8.5f,9.75f};
 			int h = 0;
@@ -339,13 +339,13 @@ namespace VelvaVik
 			Pen lineSeperator = new Pen(Brushes.Black, 0.02f);
 			Image manFile=Image.FromStream(Assembly.GetEntryAssembly().GetManifestResourceStream("VelvaVik.DirectLogo.JPG"));
 			
-			RectangleF manLoc = new RectangleF((float)0.5,(float).4,(float)1.5,(float).4);
+			RectangleF manLoc = new RectangleF(0.5f,.4f,1.5f,.4f);
 			e.Graphics.DrawImage(manFile,manLoc);
 			manFile.Dispose();
 			RectangleF title = new RectangleF(0,TopMargin,PageWidth,TitleFont.GetHeight(e.Graphics));
 			StringFormat titleFormat = new StringFormat(StringFormatFlags.NoWrap);
 			titleFormat.Alignment = StringAlignment.Center;
-			e.Graphics.DrawString("Page No. "+pageCount.ToString(),CaptionFont,Brushes.Black,(float)6.5,(float).5);
+			e.Graphics.DrawString("Page No. "+pageCount.ToString(),CaptionFont,Brushes.Black,6.5f,.5f);
 			e.Graphics.DrawString("Example Motors Parts Catalogue", TitleFont, Brushes.Black, title, titleFormat);
 			title.Y = title.Bottom;
 
@@ -367,10 +367,10 @@ namespace VelvaVik
 					LastMan = printCatalogue1.CatTable[rowCount]["Manufacturer"].ToString();
 					LastModel = printCatalogue1.CatTable[rowCount]["ModelType"].ToString();
 
-					RectangleF manTitle = new RectangleF(0.75f,yVal[v]+(float).4,6,TitleFont.GetHeight(e.Graphics));
+					RectangleF manTitle = new RectangleF(0.75f,yVal[v]+.4f,6,TitleFont.GetHeight(e.Graphics));
 					e.Graphics.DrawString(LastModel, TitleFont, Brushes.Black, manTitle);
 					e.Graphics.DrawLine(lineSeperator,0.75f,yVal[v]+TitleFont.GetHeight(e.Graphics),8f,yVal[v]+TitleFont.GetHeight(e.Graphics));
-					RectangleF headings = new RectangleF(tabVal[2],manTitle.Y+(float).45,1,(float).25);
+					RectangleF headings = new RectangleF(tabVal[2],manTitle.Y+.45f,1,.25f);
 					StringFormat vert = new StringFormat();
 					vert.Alignment= StringAlignment.Near;
 					e.Graphics.DrawString("Passenger", CaptionFont, Brushes.Black , headings, vert);
@@ -378,7 +378,7 @@ namespace VelvaVik
 					e.Graphics.DrawString("Non Sided", CaptionFont, Brushes.Black , headings, vert);
 					headings.X=tabVal[4];
 					e.Graphics.DrawString("Driver", CaptionFont, Brushes.Black , headings, vert);
-					e.Graphics.DrawLine(lineSeperator,0.75f,manTitle.Bottom + (float).15,8f,manTitle.Bottom + (float).15);
+					e.Graphics.DrawLine(lineSeperator,0.75f,manTitle.Bottom + .15f,8f,manTitle.Bottom + .15f);
 					
 					itemsPerPage++;
 					v++;
@@ -409,8 +409,8 @@ namespace VelvaVik
 
 					int height = pic.Height;
 					int width = pic.Width;
-					float picoffsetX =(float)0;
-					float picoffsetY =(float)0;
+					float picoffsetX =0f;
+					float picoffsetY =0f;
 
 					if (height !=0)
 					{
@@ -419,19 +419,19 @@ namespace VelvaVik
 						// ratio of 2, giving 2in by 1in, shifted 0.125in down to centre it. A
 						// 100x200 picture has a ratio of 0.5, giving 0.625in by 1.25in, shifted
 						// 0.6875in right to centre it.
-						float ratio=(float)width/(float)height;
+						float ratio=(float)width/height;
 						
 						if (ratio >= 1.6f)
 						{
-							imagewidth =(float)2;
-							imageheight = (float)2/ratio;
+							imagewidth =2f;
+							imageheight = 2f/ratio;
 							picoffsetY = (1.25f-imageheight)/2;
 						}
 						else
 						{
-							imageheight = (float)1.25;
+							imageheight = 1.25f;
 							imagewidth = 1.25f*ratio;
-							picoffsetX = (float)(((float)2-imagewidth)/2);
+							picoffsetX = (2-imagewidth)/2;
 						}
 					}
 
@@ -439,7 +439,7 @@ namespace VelvaVik
 					e.Graphics.DrawImage(pic, partImage);
 					pic.Dispose();
 					
-					RectangleF partno = new RectangleF(tabVal[2],y+(float).25,1,(float).25);
+					RectangleF partno = new RectangleF(tabVal[2],y+.25f,1,.25f);
 					StringFormat verta = new StringFormat();
 					verta.Alignment= StringAlignment.Near;
 					e.Graphics.DrawString(printCatalogue1.CatTable[rowCount]["PartNoLeft"].ToString(), CaptionFont, Brushes.Black , partno, verta);
@@ -448,7 +448,7 @@ namespace VelvaVik
 					partno.X=tabVal[4];
 					e.Graphics.DrawString(printCatalogue1.CatTable[rowCount]["PartNoRight"].ToString(), CaptionFont, Brushes.Black , partno, verta);
 					
-					RectangleF description = new RectangleF(tabVal[2],y+(float).75,6,1);
+					RectangleF description = new RectangleF(tabVal[2],y+.75f,6,1);
 					StringFormat descFormat = new StringFormat();
 					descFormat.Alignment= StringAlignment.Near;
 					e.Graphics.DrawString(printCatalogue1.CatTable[rowCount]["Description"].ToString(), CaptionFont, Brushes.Black, description, descFormat);
@@ -457,8 +457,6 @@ namespace VelvaVik
 				{
 
 				}
-				Pen pageSeperator = new Pen(Brushes.Black, 0.02f);
-				pageSeperator.Dispose();
 
 				// inc Count 
 				v++;
